@@ -1,0 +1,25 @@
+using UnityEngine;
+
+public class testScript : MonoBehaviour {
+
+	Vector3 startPos ;
+	Quaternion pos;
+	public GameObject set;
+	void Start () {
+		pos = set.transform.rotation;
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		// Turns 2 degrees per second around its own x axis, whatever the frame rate.
+		transform.Rotate(new Vector3(2f,0,0)*Time.deltaTime);
+		Invoke("ResetComponent",2);
+	}
+
+	void ResetComponent()
+	{
+		pos = set.transform.rotation;
+		transform.rotation = pos;
+		transform.Rotate(new Vector3(2f,0,0)*Time.deltaTime);
+	}
+}
