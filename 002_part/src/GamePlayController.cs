@@ -259,7 +259,7 @@ public class GamePlayController : MonoBehaviour
 							craneUI.SetActive (true);
 							DriveGearBox.SetActive (false);
 							Debug.LogError ("Smooth Follow Disabling");
-							mainCam.GetComponent<SmoothFollow> ().enabled = false;
+							mainCam.GetComponent<CamSmoothFollow> ().enabled = false;
 							mainCam.transform.position =levelsInfo [i].CraneCamPosition.transform.position;
 							mainCam.transform.rotation =levelsInfo [i].CraneCamPosition.transform.rotation;
 
