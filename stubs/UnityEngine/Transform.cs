@@ -64,7 +64,7 @@ namespace UnityEngine {
 		}
 		static float Wrap (float angle) {
 			angle %= 360;
-			if (angle < 0) angle += 360;
+			if (angle <= 0) angle += 360;
 			return angle >= 360 ? 0 : angle;
 		}
 	}
