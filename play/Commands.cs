@@ -108,9 +108,8 @@ public static class Commands
 			IEnumerable<string> values = c.GetType ().GetFields ().Select (f => Text (f.Name, f.GetValue (c)))
 				.Concat (c.GetType ().GetProperties ().Where (p => p.DeclaringType != typeof (Component) && p.DeclaringType != typeof (UnityEngine.Object))
 					.Select (p => Text (p.Name, p.GetValue (c))))
-				.Where (s => s != null);
-			if (c is Animator)
-				values = values.Concat (new [] { c.ToString () });
+				.Concat (new [] { c is Animator ? c.ToString () : null })
+				.Where (s => !string.IsNullOrEmpty (s));
 			Console.WriteLine ("  " + c.GetType ().Name + ": " + string.Join (", ", values));
 		}
 	}
