@@ -7,13 +7,13 @@ public class testScript : MonoBehaviour {
 	public GameObject set;
 	void Start () {
 		pos = set.transform.rotation;
+		Invoke("ResetComponent",2);
 	}
 	
 	// Update is called once per frame
 	void Update () {
 		// Turns 2 degrees per second around its own x axis, whatever the frame rate.
 		transform.Rotate(new Vector3(2f,0,0)*Time.deltaTime);
-		Invoke("ResetComponent",2);
 	}
 
 	void ResetComponent()
