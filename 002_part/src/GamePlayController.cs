@@ -118,7 +118,7 @@ public class GamePlayController : MonoBehaviour
 	public bool isCompleted;
 	public int cameraCount;
 	public float valueofangletoRight = -45F ;
-	public int valueofangletoLeft;
+	public float valueofangletoLeft;
 
 	public void Start ()
 	{
@@ -690,14 +690,14 @@ public class GamePlayController : MonoBehaviour
 	public void abc1 ()
 	{
 		if (valueofangletoLeft < 90) {
-						valueofangletoLeft =(int) (valueofangletoLeft + 0.2F);
+						valueofangletoLeft = valueofangletoLeft + 0.2F;
 				}
 	}
 
 	public void xyz1 ()
 	{
 		if (valueofangletoLeft > 0) {
-						valueofangletoLeft = (int) (valueofangletoLeft - 0.2F);
+						valueofangletoLeft = valueofangletoLeft - 0.2F;
 				}
 	}
 
