@@ -125,6 +125,6 @@ public class LevelPartTests : SceneTest
 		Assert.Equal (2, turning.eulerAngles.x, 1);
 		Obj ("set").transform.eulerAngles = new Vector3 (30, 0, 0);
 		Run ("wait 1.5");
-		Assert.Equal (31, turning.eulerAngles.x, 0);
+		Assert.Equal (31, turning.eulerAngles.x, 1);
 	}
 }
