@@ -237,8 +237,8 @@ public class GamePlayController : MonoBehaviour
  			if (i == GameConstants.LevelNo)
 			{
  				Levels [i].SetActive (true);	
-				currentlevelInfo = (GameObject)Levels [i].gameObject;
-				currentlevelStatus = (LevelInfo)currentlevelInfo.GetComponent ("LevelInfo");
+				currentlevelInfo = Levels [i];
+				currentlevelStatus = currentlevelInfo.GetComponent<LevelInfo> ();
 				GameTime.SetTime = currentlevelStatus.LevelTime;
 				MainCamera.SendMessage ("setCamTarget");
 				// From level 3 on, the level's own player is placed at its start marker. Crane
@@ -247,8 +247,8 @@ public class GamePlayController : MonoBehaviour
 				// level's markers.
 				if (GameConstants.LevelNo >= 3) {
 						Levels [i].SetActive (true);	
-						currentlevelInfo = (GameObject)Levels [i].gameObject;
-						currentlevelStatus = (LevelInfo)currentlevelInfo.GetComponent ("LevelInfo");
+						currentlevelInfo = Levels [i];
+						currentlevelStatus = currentlevelInfo.GetComponent<LevelInfo> ();
 						GameTime.SetTime = currentlevelStatus.LevelTime;
 						levelsInfo [i].levelPlayer.SetActive (true);
 						levelsInfo [i].levelPlayer.transform.position = levelsInfo [i].playerPosition.position;
@@ -267,8 +267,8 @@ public class GamePlayController : MonoBehaviour
 						}
 				} else {
 						Levels [i].SetActive (true);	
-						currentlevelInfo = (GameObject)Levels [i].gameObject;
-						currentlevelStatus = (LevelInfo)currentlevelInfo.GetComponent ("LevelInfo");
+						currentlevelInfo = Levels [i];
+						currentlevelStatus = currentlevelInfo.GetComponent<LevelInfo> ();
 						GameTime.SetTime = currentlevelStatus.LevelTime;
 						Excavator.transform.position = currentlevelStatus.ExcavatorInfo.transform.position;
 						Excavator.transform.rotation = currentlevelStatus.ExcavatorInfo.transform.rotation;
@@ -520,7 +520,7 @@ public class GamePlayController : MonoBehaviour
 		GameCompleteText.SetActive (true);
 		// With no digs left, the text is not replaced and keeps whatever it showed before.
 		if (currentlevelStatus.NOOFDIGING != 0)
-			(GameCompleteText.GetComponent (typeof(Text)) as Text).text = " Load " + currentlevelStatus.NOOFDIGING + " More Time";
+			GameCompleteText.GetComponent<Text> ().text = " Load " + currentlevelStatus.NOOFDIGING + " More Time";
 		Invoke ("JustDiggingTaskTextEnd", 4f);
 	}
 	public void JustDiggingTaskTextEnd ()
@@ -531,7 +531,7 @@ public class GamePlayController : MonoBehaviour
 	{
 		GameCompleteText.SetActive (true);
 		if (currentlevelStatus.NOOFDIGING != 0)
-			(GameCompleteText.GetComponent (typeof(Text)) as Text).text = " Load " + currentlevelStatus.NOOFDIGING + " More Time";
+			GameCompleteText.GetComponent<Text> ().text = " Load " + currentlevelStatus.NOOFDIGING + " More Time";
 		Invoke ("TaskTextEnd", 4f);
 		ADInterstitial.SendMessage ("ShowGameCompleteScreenAddNonStatic");
 	}
@@ -548,7 +548,7 @@ public class GamePlayController : MonoBehaviour
 		if (PlayerPrefs.GetInt ("ShowHelp") == 0) {
 			PlayerPrefs.SetInt ("ShowHelp", 1);
 		}
-		(GameCompleteText.GetComponent (typeof(Text)) as Text).text = "Well Done";
+		GameCompleteText.GetComponent<Text> ().text = "Well Done";
 		GameCompleteText.SetActive (true);	
 		// The 1-second delay shows "Well Done" before the complete screen appears.
 		// GameCompletedDone then freezes time.
@@ -582,7 +582,7 @@ public class GamePlayController : MonoBehaviour
 			PlayerPrefs.SetInt ("ShowHelp", 1);
 		}
 		isGameOver = true;
-		(GameCompleteText.GetComponent (typeof(Text)) as Text).text = "Level Failed";
+		GameCompleteText.GetComponent<Text> ().text = "Level Failed";
 		GameCompleteText.SetActive (true);	
 		Invoke ("GameOverDone", 3f);
 		ADInterstitial.SendMessage ("ShowGameFaillScreenAddNonStatic");
@@ -600,7 +600,7 @@ public class GamePlayController : MonoBehaviour
 			PlayerPrefs.SetInt ("ShowHelp", 1);
 		}
 		isGameOver = true;
-		(GameCompleteText.GetComponent (typeof(Text)) as Text).text = "Time's Up";
+		GameCompleteText.GetComponent<Text> ().text = "Time's Up";
 		GameCompleteText.SetActive (true);	
 		Invoke ("TimesUpDone", 3f);
 		ADInterstitial.SendMessage ("ShowGameFaillScreenAddNonStatic");
@@ -810,7 +810,7 @@ public class GamePlayController : MonoBehaviour
 	public void WasteDirt ()
 	{
 		GameCompleteText.SetActive (true);
-		(GameCompleteText.GetComponent (typeof(Text)) as Text).text = "You Throwed Away Rocks!! \n" + "Still Need To Load " + currentlevelStatus.NOOFDIGING + " Time";
+		GameCompleteText.GetComponent<Text> ().text = "You Throwed Away Rocks!! \n" + "Still Need To Load " + currentlevelStatus.NOOFDIGING + " Time";
 		Invoke ("WasteDirtTextEnd", 4f);
 	}
 	
