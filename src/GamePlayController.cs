@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 using UnityEngine.UI;
-using Boo.Lang.Runtime;
 
 [Serializable]
 public class GamePlayController : MonoBehaviour
@@ -339,13 +338,12 @@ public class GamePlayController : MonoBehaviour
 		Levels [GameConstants.LevelNo].SendMessage ("enableJoystickControlHelp");
 	}
 
-	public void ControllerHandler (object isEnabling)
+	public void ControllerHandler (bool isEnabling)
 	{
-		// DriveGearBox is always the opposite of the controls being enabled. The argument is an
-		// object converted through Boo RuntimeServices; the callers shown pass a bool.
-		DriveGearBox.SetActive (!RuntimeServices.ToBool (isEnabling));	
+		// DriveGearBox is always the opposite of the controls being enabled.
+		DriveGearBox.SetActive (!isEnabling);	
 		if (isTruckDriveModeEnabled) {
-			TruckGearBox.SetActive (RuntimeServices.UnboxBoolean (isEnabling));
+			TruckGearBox.SetActive (isEnabling);
 			// The truck gearbox help is shown at most once across sessions.
 			if (PlayerPrefs.GetInt ("DumpSandHelp",0)== 0) {
 				PlayerPrefs.SetInt ("DumpSandHelp", 1);		
@@ -355,12 +353,12 @@ public class GamePlayController : MonoBehaviour
 			 if(levelsInfo [GameConstants.LevelNo]!=null)
 			   {
 					if (levelsInfo [GameConstants.LevelNo].isCraneLoadLevel) {
-						craneJoystickControls.SetActive (RuntimeServices.UnboxBoolean (isEnabling));
-						craneUI.SetActive (RuntimeServices.UnboxBoolean (isEnabling));
+						craneJoystickControls.SetActive (isEnabling);
+						craneUI.SetActive (isEnabling);
 					}
 			   }
 				else
-			 joystickControls.SetActive (RuntimeServices.UnboxBoolean (isEnabling));
+			 joystickControls.SetActive (isEnabling);
 		}
 	}
 	public void showCraneControlsHelp ()
