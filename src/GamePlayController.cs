@@ -754,23 +754,20 @@ public class GamePlayController : MonoBehaviour
 					// Excavator is destroyed when control passes to the truck. Unity's object test
 					// then reads false, so this and the other Excavator checks skip it. Zeroing
 					// velocity every frame keeps the excavator in place while its arm is worked.
-					Excavator.GetComponent<Rigidbody>().velocity = new Vector3(0,0,0);
+					Excavator.GetComponent<Rigidbody>().velocity = Vector3.zero;
 				}
 				
 				// Only X follows the slider; Y and Z keep the current rotation. With
 				// MaxExcavatorTruckAngle at 60, a slider at 0.5 tilts to 30 degrees.
 				ExcavatorTruck.transform.eulerAngles = new Vector3 (ExcavatorTruckSlider.value * MaxExcavatorTruckAngle, ExcavatorTruck.transform.eulerAngles.y, ExcavatorTruck.transform.eulerAngles.z);
-				int hadroptedholddown;
 				// Maps the slider's 0..1 onto the lever's Y scale from 1 to -1, so the lever flips
 				// as the bed rises: 0 gives 1, 0.5 gives 0 and 1 gives -1.
-				float x = (ExcavatorTruckSlider.value * 2 - 1) * -1;
-				Vector3 DummyValue = ExcavatorTruckLIVER.localScale;
-				DummyValue.y = x;
-				ExcavatorTruckLIVER.localScale = DummyValue;
-				hadroptedholddown = PlayerPrefs.GetInt ("HasHandDropedDown");
+				Vector3 leverScale = ExcavatorTruckLIVER.localScale;
+				leverScale.y = (ExcavatorTruckSlider.value * 2 - 1) * -1;
+				ExcavatorTruckLIVER.localScale = leverScale;
 				// HasHandDropedDown is read every frame. While it is 1, dirt still in the bucket
 				// is hidden and counted as wasted, and the remaining dig count is shown.
-				if (hadroptedholddown == 1) { //Hand Hold Of Fast Motion Check
+				if (PlayerPrefs.GetInt ("HasHandDropedDown") == 1) { //Hand Hold Of Fast Motion Check
 					if(ExHandDirt!=null)
                    	if (ExHandDirt.activeSelf) {
 						Debug.LogError ("Hand Dropped GP");

@@ -44,7 +44,7 @@ public class mixerDestination : MonoBehaviour {
 		animation.SetActive(true);
 		cement.SetActive(true);
 		// Clears the speed after moving the mixer so it does not keep its driving motion.
-		mixer.rigidbody.velocity = new Vector3(0,0,0);
+		mixer.rigidbody.velocity = Vector3.zero;
 		Invoke("ShowWaterHelp" , 6f);
 	}
 	void ShowWaterHelp()
@@ -60,7 +60,7 @@ public class mixerDestination : MonoBehaviour {
 		mixer.transform.position = mixerWaterPosition.position;
 		mixer.transform.rotation = mixerWaterPosition.rotation;
 		water.SetActive(true);
-		mixer.rigidbody.velocity = new Vector3(0,0,0);
+		mixer.rigidbody.velocity = Vector3.zero;
 		Invoke("ShowAnimHelp" ,6f);
 	}
 	void ShowAnimHelp()
