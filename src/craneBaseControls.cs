@@ -31,7 +31,7 @@ public class craneBaseControls : MonoBehaviour {
 	private void GetJoyStick()
 	{
 		if (JoyStick==null) {
-			JoyStick = base.gameObject.GetComponent<CNJoystick>();
+			JoyStick = gameObject.GetComponent<CNJoystick>();
 		}
 	}
 
@@ -63,26 +63,24 @@ public class craneBaseControls : MonoBehaviour {
 		//Move Base
 			Quaternion rotation;
 			//--------------------
-			float a = 0;
-			a = HorizontalMovement;
 
 		// Each physics step turns the base by axis times speed degrees, e.g. full stick at speed 1
 		// turns it 1 degree.
 		if (JoyStick.GetAxis("Horizontal")!=0) {
 
-			float angle3 = ExcBase.transform.localEulerAngles.y;	
-			angle3 += a * speed;
+			float baseAngle = ExcBase.transform.localEulerAngles.y;	
+			baseAngle += HorizontalMovement * speed;
 			// localEulerAngles.y reads from 0 to 360, so 0.5 minus 1 gives -0.5, which is set to
 			// 359.99.
-			if(angle3 < 0 && a<0)
+			if(baseAngle < 0 && HorizontalMovement<0)
 			{
-				angle3 = 359.99F;
+				baseAngle = 359.99F;
 			}
-			if(angle3 > 360 && a>0)
+			if(baseAngle > 360 && HorizontalMovement>0)
 			{		
-				angle3 = 0;
+				baseAngle = 0;
 			}
-			rotation = Quaternion.Euler( ExcBase.transform.localEulerAngles.x, angle3, ExcBase.transform.localEulerAngles.z );
+			rotation = Quaternion.Euler( ExcBase.transform.localEulerAngles.x, baseAngle, ExcBase.transform.localEulerAngles.z );
 					
 			ExcBase.transform.localRotation= rotation;
 			
