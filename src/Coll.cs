@@ -10,7 +10,7 @@ public class Coll : MonoBehaviour
 
     public GameObject HelpText;
 
-    bool CheckText;
+    bool hasEntered;
 
     // Start is called before the first frame update
     void Start()
@@ -22,13 +22,13 @@ public class Coll : MonoBehaviour
     {
         Debug.Log("It hits");
         // Any collider counts; only the first entry acts, and later ones just log.
-        if(CheckText == false)
+        if(hasEntered == false)
         {
             HelpText.SetActive(true);
             // Invoke finds methods by name, so renaming CallValue or ExitHelp breaks these.
             Invoke("CallValue", 0.2f);
             Invoke("ExitHelp", 1.5f);
-            CheckText = true;
+            hasEntered = true;
         }
     }
 

@@ -6,7 +6,7 @@ public class Coll1 : MonoBehaviour
     public GameObject stone2;
     public GameObject stone3;
 
-    bool CheckText;
+    bool hasEntered;
 
     // Start is called before the first frame update
     void Start()
@@ -17,11 +17,11 @@ public class Coll1 : MonoBehaviour
     {
         Debug.Log("It hits");
         // Any collider counts; only the first entry schedules the stones.
-        if(CheckText == false)
+        if(hasEntered == false)
         {
             // Renaming CallValue breaks this string lookup.
             Invoke("CallValue", 1f);
-            CheckText = true;
+            hasEntered = true;
         }
     }
 

@@ -12,7 +12,7 @@ public class hookScript : MonoBehaviour {
 	/// <summary>
 	/// Indexes both groundLogs and buildingLogs, and goes up only on a successful drop.
 	/// </summary>
-	private int i;
+	private int stackedLogs;
 	void OnTriggerEnter(Collider other)
 	{
 		if(other.CompareTag("Log"))
@@ -49,7 +49,7 @@ public class hookScript : MonoBehaviour {
 		if(inGroundLogs)
 		{
 			pickLogHelp.SetActive(false);
-			groundLogs[i].SetActive(false);
+			groundLogs[stackedLogs].SetActive(false);
 			
 			hookLog.SetActive(true);
 			
@@ -62,12 +62,12 @@ public class hookScript : MonoBehaviour {
 		{
 			dropLogHelp.SetActive(false);
 			hookLog.SetActive(false);
-			buildingLogs[i].SetActive(true);
+			buildingLogs[stackedLogs].SetActive(true);
 			isDropable = false;
-			i++;
+			stackedLogs++;
 		}
 		// Two stacked logs finish the level, and gpController must handle GameComplete.
-		if(i>=2)
+		if(stackedLogs>=2)
 		{
 			gpController.SendMessage("GameComplete");
 			

@@ -2,11 +2,10 @@ using UnityEngine;
 
 public class testScript : MonoBehaviour {
 
-	Vector3 startPos ;
-	Quaternion pos;
+	Quaternion setRotation;
 	public GameObject set;
 	void Start () {
-		pos = set.transform.rotation;
+		setRotation = set.transform.rotation;
 		Invoke("ResetComponent",2);
 	}
 	
@@ -18,8 +17,8 @@ public class testScript : MonoBehaviour {
 
 	void ResetComponent()
 	{
-		pos = set.transform.rotation;
-		transform.rotation = pos;
+		setRotation = set.transform.rotation;
+		transform.rotation = setRotation;
 		transform.Rotate(new Vector3(2f,0,0)*Time.deltaTime);
 	}
 }
