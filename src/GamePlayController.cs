@@ -1,8 +1,6 @@
-using System;
 using UnityEngine;
 using UnityEngine.UI;
 
-[Serializable]
 public class GamePlayController : MonoBehaviour
 {
 
